@@ -242,7 +242,7 @@ namespace RFE.Model
             for (int i = filePath.Length; i > 0; i--)
             {
                 String returnChar = filePath.Substring(i - 1, 1);
-                if (returnChar.Equals("\\"))
+                if (returnChar.Equals("\\") || returnChar.Equals("/"))
                 {
                     fileSepFlag = true;
                 }

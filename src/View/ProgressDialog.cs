@@ -13,6 +13,11 @@ namespace RFE.View
 
         public void statusOperation(int position, int operation)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new Action<int, int>(statusOperation), position, operation);
+                return;
+            }
             if (position == 1)
             {
                 switch (operation)
@@ -45,6 +50,17 @@ namespace RFE.View
                 progressBarStatus.ForeColor = System.Drawing.SystemColors.Highlight;
                 Refresh();
             }
+        }
+
+        public new void Close()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(Close));
+                return;
+            }
+            this.Enabled = true;
+            base.Close();
         }
 
         private void ProgressDialog_Load(object sender, EventArgs e)
