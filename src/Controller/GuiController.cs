@@ -72,14 +72,20 @@ namespace RFE.Controller
             _modelFtr = new FileToRfe(_aes, _bf, _md5);
             _bf.EventBinaryProgress += _view.statusOperation;
             _aes.EventAesProgress += _view.statusOperation;
-            _modelFtr.User = user;
-            _modelFtr.Password = password;
-            _modelFtr.Domain = domain;
-            _modelFtr.Filepath = filepath;
-            _modelFtr.Comments = comments;
-            _modelFtr.createRpeFile();
-            _bf.EventBinaryProgress -= _view.statusOperation;
-            _aes.EventAesProgress -= _view.statusOperation;
+            try
+            {
+                _modelFtr.User = user;
+                _modelFtr.Password = password;
+                _modelFtr.Domain = domain;
+                _modelFtr.Filepath = filepath;
+                _modelFtr.Comments = comments;
+                _modelFtr.createRpeFile();
+            }
+            finally
+            {
+                _bf.EventBinaryProgress -= _view.statusOperation;
+                _aes.EventAesProgress -= _view.statusOperation;
+            }
             _modelFtr = null;
     }
 
@@ -88,9 +94,15 @@ namespace RFE.Controller
             _modelRtf = new RfeToFile(_aes, _bf, _md5);
             _bf.EventBinaryProgress += _pgView.statusOperation;
             _aes.EventAesProgress += _pgView.statusOperation;
-            _modelRtf.executeRfeFile(_filepath);
-            _bf.EventBinaryProgress -= _pgView.statusOperation;
-            _aes.EventAesProgress -= _pgView.statusOperation;
+            try
+            {
+                _modelRtf.executeRfeFile(_filepath);
+            }
+            finally
+            {
+                _bf.EventBinaryProgress -= _pgView.statusOperation;
+                _aes.EventAesProgress -= _pgView.statusOperation;
+            }
             _modelRtf = null;
             this._pgView.Close();
         }

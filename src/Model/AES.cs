@@ -115,7 +115,7 @@ namespace RFE.Model
             }
             if (EventAesProgress != null)
             {
-                EventAesProgress(100, (int)ModelDefines.Operation.AES_ENCRYPT);
+                EventAesProgress(100, (int)ModelDefines.Operation.AES_DECRYPT);
             }
             cs.Close();
             byte[] decryptedData = ms.ToArray();

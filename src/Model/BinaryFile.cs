@@ -48,25 +48,30 @@ namespace RFE.Model
                                            FileMode.Create, 
                                            FileAccess.Write);
             BinaryWriter br = new BinaryWriter(fs);
-            int noOfBytes = binaryData.Length;
-            int noOfBytesInPercent = noOfBytes / 100;
-            for (int i = 0; i < noOfBytes; i++)
+            try
             {
-                br.Write(binaryData[i]);
-                if (EventBinaryProgress != null && i != 0 && noOfBytesInPercent != 0 && i % noOfBytesInPercent == 0)
+                int noOfBytes = binaryData.Length;
+                int noOfBytesInPercent = noOfBytes / 100;
+                for (int i = 0; i < noOfBytes; i++)
                 {
-                    EventBinaryProgress((int)i / noOfBytesInPercent, 
-                                        (int)ModelDefines.Operation.BINARY_WRITE);
+                    br.Write(binaryData[i]);
+                    if (EventBinaryProgress != null && i != 0 && noOfBytesInPercent != 0 && i % noOfBytesInPercent == 0)
+                    {
+                        EventBinaryProgress((int)i / noOfBytesInPercent, 
+                                            (int)ModelDefines.Operation.BINARY_WRITE);
+                    }
+                }
+
+                if (EventBinaryProgress != null)
+                {
+                    EventBinaryProgress(100, (int)ModelDefines.Operation.BINARY_WRITE);
                 }
             }
-
-            if (EventBinaryProgress != null)
+            finally
             {
-                EventBinaryProgress(100, (int)ModelDefines.Operation.BINARY_READ);
+                br.Close();
+                fs.Close();
             }
-            
-            br.Close();
-            fs.Close();
         }
     }
 }

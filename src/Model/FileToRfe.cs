@@ -246,6 +246,10 @@ namespace RFE.Model
             for (int i = filePath.Length; i > 0; i--)
             {
                 String retChar = filePath.Substring(i - 1, 1);
+                if (retChar.Equals("\\") || retChar.Equals("/"))
+                {
+                    break;
+                }
                 if (retChar.Equals("."))
                 {
                     extFlag = true;

@@ -219,11 +219,19 @@ namespace RFE.Model
                         default:
                             break;
                     }
-                    myProcess.Start();
-                    myProcess.WaitForExit();
-                    Thread.Sleep(1000);
-                    FileInfo info = new FileInfo(fileName);
-                    info.Delete();
+                    try
+                    {
+                        myProcess.Start();
+                        myProcess.WaitForExit();
+                        Thread.Sleep(1000);
+                    }
+                    finally
+                    {
+                        myProcess.Dispose();
+                        ss.Dispose();
+                        FileInfo info = new FileInfo(fileName);
+                        info.Delete();
+                    }
                 }
             }
         }

@@ -69,8 +69,11 @@ namespace RFE.View
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            this.Enabled = false;
-            this.Cursor = Cursors.WaitCursor;
+            Invoke(new Action(delegate
+            {
+                this.Enabled = false;
+                this.Cursor = Cursors.WaitCursor;
+            }));
             try
             {
                 Program.Controller.executeRpeFile();
@@ -115,8 +118,11 @@ namespace RFE.View
                                 MessageBoxIcon.Stop);
                 this.Close();
             }
-            this.Cursor = Cursors.Default;
-            this.Close();
+            if (!this.IsDisposed)
+            {
+                this.Cursor = Cursors.Default;
+                this.Close();
+            }
         }
 
         private void buttonExecute_Click(object sender, EventArgs e)

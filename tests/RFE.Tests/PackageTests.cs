@@ -108,6 +108,11 @@ namespace RFE.Tests
 
             _creator.setAESKey("other key");
             Assert.Throws<CryptographicException>(() => Open());
+
+            File.Copy(_dir + "/tool.exe", _dir + "/tool.txt");
+            _creator.fileToRpe("admin", "secret", null, _dir + "/tool.txt", "notes");
+            Assert.Throws<InvalidOperationException>(() => Open());
+            Assert.Empty(Directory.GetFiles(_dir + "/temp"));
         }
     }
 }
