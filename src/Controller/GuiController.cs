@@ -63,7 +63,7 @@ namespace RFE.Controller
             settings.Save();
         }
 
-        public void fileToRpe(String user, 
+        public void fileToRfe(String user, 
                               String password, 
                               String domain, 
                               String filepath, 
@@ -79,7 +79,7 @@ namespace RFE.Controller
                 _modelFtr.Domain = domain;
                 _modelFtr.Filepath = filepath;
                 _modelFtr.Comments = comments;
-                _modelFtr.createRpeFile();
+                _modelFtr.createRfeFile();
             }
             finally
             {
@@ -89,7 +89,7 @@ namespace RFE.Controller
             _modelFtr = null;
     }
 
-        public void executeRpeFile()
+        public void executeRfeFile()
         {
             _modelRtf = new RfeToFile(_aes, _bf, _md5);
             _bf.EventBinaryProgress += _pgView.statusOperation;

@@ -97,7 +97,7 @@ namespace RFE.Model
             set { _echecksum = value; }
         }
 
-        public void createRpeFile()
+        public void createRfeFile()
         {
             byte[] efile = _aes.encryptByteToByte(_file, 
                                                   _settings.AesPassword,

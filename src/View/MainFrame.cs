@@ -66,7 +66,7 @@ namespace RFE.View
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                Program.Controller.fileToRpe(textBoxUser.Text,
+                Program.Controller.fileToRfe(textBoxUser.Text,
                                              textBoxPassword.Text,
                                              domain,
                                              textBoxFile.Text,

@@ -76,7 +76,7 @@ namespace RFE.View
             }));
             try
             {
-                Program.Controller.executeRpeFile();
+                Program.Controller.executeRfeFile();
             }
             catch (System.IO.FileNotFoundException)
             {
@@ -89,7 +89,7 @@ namespace RFE.View
             catch (System.Security.Cryptography.CryptographicException)
             {
                 MessageBox.Show("Please contact your IT department", 
-                                "Current AES key cannot decrypt .rpe file", 
+                                "Current AES key cannot decrypt .rfe file", 
                                 MessageBoxButtons.OK, 
                                 MessageBoxIcon.Asterisk);
                 this.Close();

@@ -32,13 +32,13 @@ namespace RFE.Tests
         byte[] Pack(String domain)
         {
             File.Copy(AppDomain.CurrentDomain.BaseDirectory + "/Tool.exe", _dir + "/tool.exe");
-            _creator.fileToRpe("admin", "secret", domain, _dir + "/tool.exe", "notes");
+            _creator.fileToRfe("admin", "secret", domain, _dir + "/tool.exe", "notes");
             return File.ReadAllBytes(_dir + "/tool.exe");
         }
 
         void Open()
         {
-            new GuiController(new ProgressDialog(), _dir + "/tool.rfe").executeRpeFile();
+            new GuiController(new ProgressDialog(), _dir + "/tool.rfe").executeRfeFile();
         }
 
         String Decrypt(XmlDocument ticket, String xpath)
@@ -110,7 +110,7 @@ namespace RFE.Tests
             Assert.Throws<CryptographicException>(() => Open());
 
             File.Copy(_dir + "/tool.exe", _dir + "/tool.txt");
-            _creator.fileToRpe("admin", "secret", null, _dir + "/tool.txt", "notes");
+            _creator.fileToRfe("admin", "secret", null, _dir + "/tool.txt", "notes");
             Assert.Throws<InvalidOperationException>(() => Open());
             Assert.Empty(Directory.GetFiles(_dir + "/temp"));
         }
