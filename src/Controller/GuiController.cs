@@ -50,13 +50,13 @@ namespace RFE.Controller
             settings.Save();
         }
 
-        public String getDevBytes()
+        public String getDerBytes()
         {
             RFE.Properties.Settings settings = RFE.Properties.Settings.Default;
             return settings.DerBytes;
         }
 
-        public void setDevBytes(String str)
+        public void setDerBytes(String str)
         {
             RFE.Properties.Settings settings = RFE.Properties.Settings.Default;
             settings.DerBytes = str;

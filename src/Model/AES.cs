@@ -65,7 +65,7 @@ namespace RFE.Model
         }
 
 
-        public String encryptStringToBase64Sring(String str, 
+        public String encryptStringToBase64String(String str, 
                                                   String password, 
                                                   String derBytes)
         {
@@ -122,9 +122,9 @@ namespace RFE.Model
             return decryptedData;
         }
 
-        public String decryptBase64SringToString(String base64str, 
-                                                 String password, 
-                                                 String derBytes)
+        public String decryptBase64StringToString(String base64str, 
+                                                  String password, 
+                                                  String derBytes)
         {
             byte[] base64StrToByte = Convert.FromBase64String(base64str);
             byte[] decryptedBase64StrToByte = 

@@ -131,25 +131,25 @@ namespace RFE.Model
             xml_rfeE.AppendChild(xml_rfe_accountE);
 
             XmlElement xml_rfe_ac_userE = xml_doc.CreateElement("user");
-            XmlText xml_rfe_ac_userT = xml_doc.CreateTextNode(_aes.encryptStringToBase64Sring(User, 
-                                                                                              _settings.AesPassword, 
-                                                                                              _settings.DerBytes));
+            XmlText xml_rfe_ac_userT = xml_doc.CreateTextNode(_aes.encryptStringToBase64String(User, 
+                                                                                               _settings.AesPassword, 
+                                                                                               _settings.DerBytes));
             xml_rfe_ac_userE.AppendChild(xml_rfe_ac_userT);
             xml_rfe_accountE.AppendChild(xml_rfe_ac_userE);
 
             XmlElement xml_rfe_ac_passwordE = xml_doc.CreateElement("password");
-            XmlText xml_rfe_ac_passwordT = xml_doc.CreateTextNode(_aes.encryptStringToBase64Sring(Password, 
-                                                                                                  _settings.AesPassword, 
-                                                                                                  _settings.DerBytes));
+            XmlText xml_rfe_ac_passwordT = xml_doc.CreateTextNode(_aes.encryptStringToBase64String(Password, 
+                                                                                                   _settings.AesPassword, 
+                                                                                                   _settings.DerBytes));
             xml_rfe_ac_passwordE.AppendChild(xml_rfe_ac_passwordT);
             xml_rfe_accountE.AppendChild(xml_rfe_ac_passwordE);
 
             XmlElement xml_rfe_ac_domainE = xml_doc.CreateElement("domain");
             if (_domain != null)
             {
-                XmlText xml_rfe_ac_domainT = xml_doc.CreateTextNode(_aes.encryptStringToBase64Sring(Domain, 
-                                                                                                    _settings.AesPassword, 
-                                                                                                    _settings.DerBytes));
+                XmlText xml_rfe_ac_domainT = xml_doc.CreateTextNode(_aes.encryptStringToBase64String(Domain, 
+                                                                                                     _settings.AesPassword, 
+                                                                                                     _settings.DerBytes));
                 xml_rfe_ac_domainE.AppendChild(xml_rfe_ac_domainT);
             }
             xml_rfe_accountE.AppendChild(xml_rfe_ac_domainE);

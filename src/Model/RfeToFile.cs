@@ -114,17 +114,17 @@ namespace RFE.Model
             xpathexpr = xpathnav.Compile(@"/rfe/account/user");
             xpathiter = xpathnav.Select(xpathexpr);
             xpathiter.MoveNext();
-            User = _aes.decryptBase64SringToString(xpathiter.Current.Value,
-                                                   _settings.AesPassword,
-                                                   _settings.DerBytes);
+            User = _aes.decryptBase64StringToString(xpathiter.Current.Value,
+                                                    _settings.AesPassword,
+                                                    _settings.DerBytes);
             
 
             xpathexpr = xpathnav.Compile(@"/rfe/account/password");
             xpathiter = xpathnav.Select(xpathexpr);
             xpathiter.MoveNext();
-            Password = _aes.decryptBase64SringToString(xpathiter.Current.Value,
-                                                       _settings.AesPassword,
-                                                       _settings.DerBytes);
+            Password = _aes.decryptBase64StringToString(xpathiter.Current.Value,
+                                                        _settings.AesPassword,
+                                                        _settings.DerBytes);
 
 
             xpathexpr = xpathnav.Compile(@"/rfe/account/domain");
@@ -132,9 +132,9 @@ namespace RFE.Model
             xpathiter.MoveNext();
             if (xpathiter.Current.Value.Length != 0)
             {
-                Domain = _aes.decryptBase64SringToString(xpathiter.Current.Value,
-                                                         _settings.AesPassword,
-                                                         _settings.DerBytes);
+                Domain = _aes.decryptBase64StringToString(xpathiter.Current.Value,
+                                                          _settings.AesPassword,
+                                                          _settings.DerBytes);
             }
 
             xpathexpr = xpathnav.Compile(@"/rfe/file/name");

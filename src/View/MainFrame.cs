@@ -45,7 +45,7 @@ namespace RFE.View
         private void MainFrame_Load(object sender, EventArgs e)
         {
             textBoxAesKey.Text = Program.Controller.getAESKey();
-            textBoxDerBytes.Text = Program.Controller.getDevBytes();
+            textBoxDerBytes.Text = Program.Controller.getDerBytes();
         }
 
         private void buttonBrowse_Click(object sender, EventArgs e)
@@ -107,7 +107,7 @@ namespace RFE.View
         private void buttonSaveKey_Click(object sender, EventArgs e)
         {
             Program.Controller.setAESKey(textBoxAesKey.Text);
-            Program.Controller.setDevBytes(textBoxDerBytes.Text);
+            Program.Controller.setDerBytes(textBoxDerBytes.Text);
             labelStatus.Text = "Status: AES key saved";
         }
     }

@@ -21,7 +21,7 @@ namespace RFE.Tests
             Directory.CreateDirectory(_dir + "/temp");
             Environment.SetEnvironmentVariable("TEMP", _dir + "/temp");
             _creator.setAESKey("first key");
-            _creator.setDevBytes("first salt");
+            _creator.setDerBytes("first salt");
         }
 
         public void Dispose()
@@ -43,7 +43,7 @@ namespace RFE.Tests
 
         String Decrypt(XmlDocument ticket, String xpath)
         {
-            return _aes.decryptBase64SringToString(ticket.SelectSingleNode(xpath).InnerText, "first key", "first salt");
+            return _aes.decryptBase64StringToString(ticket.SelectSingleNode(xpath).InnerText, "first key", "first salt");
         }
 
         [Fact]
@@ -73,7 +73,7 @@ namespace RFE.Tests
         public void NextPackageIsEncryptedWithTheKeySet()
         {
             _creator.setAESKey("second key");
-            _creator.setDevBytes("second salt");
+            _creator.setDerBytes("second salt");
             byte[] program = Pack(null);
             byte[] rdc = File.ReadAllBytes(_dir + "/tool.rdc");
 
