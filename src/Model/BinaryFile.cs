@@ -47,14 +47,14 @@ namespace RFE.Model
             FileStream fs = new FileStream(filePath, 
                                            FileMode.Create, 
                                            FileAccess.Write);
-            BinaryWriter br = new BinaryWriter(fs);
+            BinaryWriter bw = new BinaryWriter(fs);
             try
             {
                 int noOfBytes = binaryData.Length;
                 int noOfBytesInPercent = noOfBytes / 100;
                 for (int i = 0; i < noOfBytes; i++)
                 {
-                    br.Write(binaryData[i]);
+                    bw.Write(binaryData[i]);
                     if (EventBinaryProgress != null && i != 0 && noOfBytesInPercent != 0 && i % noOfBytesInPercent == 0)
                     {
                         EventBinaryProgress((int)i / noOfBytesInPercent, 
@@ -69,7 +69,7 @@ namespace RFE.Model
             }
             finally
             {
-                br.Close();
+                bw.Close();
                 fs.Close();
             }
         }

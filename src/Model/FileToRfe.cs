@@ -207,7 +207,7 @@ namespace RFE.Model
 
         private String getFileName(String filePath)
         {
-            bool fileSepFlag = false;
+            bool extFlag = false;
             String resFileName = "";
             String resFileNameAndExt = "";
 
@@ -220,18 +220,18 @@ namespace RFE.Model
                 }
                 else
                 {
-                    if (fileSepFlag)
+                    if (extFlag)
                     {
                         resFileName = returnChar + resFileName;
                     }
                     resFileNameAndExt = returnChar + resFileNameAndExt;
                     if (returnChar.Equals("."))
                     {
-                        fileSepFlag = true;
+                        extFlag = true;
                     }
                 }
             }
-            if (fileSepFlag)
+            if (extFlag)
             {
                 return resFileName.ToLower();
             }
