@@ -50,7 +50,7 @@ namespace RFE.Model
                 cs.WriteByte(byteArray[i]);
                 if (EventAesProgress != null && i!=0 && noOfBytesInPercent != 0 && i % noOfBytesInPercent == 0)
                 {
-                    EventAesProgress((int)i / noOfBytesInPercent, (int)ModelDefines.Operation.AES_ENCRYPT);
+                    EventAesProgress(i / noOfBytesInPercent, (int)ModelDefines.Operation.AES_ENCRYPT);
                 }
             }
 
@@ -60,8 +60,7 @@ namespace RFE.Model
             }
 
             cs.Close();
-            byte[] encryptedData = ms.ToArray();
-            return encryptedData;
+            return ms.ToArray();
         }
 
 
@@ -109,7 +108,7 @@ namespace RFE.Model
                 cs.WriteByte(byteArray[i]);
                 if (EventAesProgress != null && i != 0 && noOfBytesInPercent != 0 && i % noOfBytesInPercent == 0)
                 {
-                    EventAesProgress((int)i / noOfBytesInPercent, 
+                    EventAesProgress(i / noOfBytesInPercent, 
                                      (int)ModelDefines.Operation.AES_DECRYPT);
                 }
             }
@@ -118,8 +117,7 @@ namespace RFE.Model
                 EventAesProgress(100, (int)ModelDefines.Operation.AES_DECRYPT);
             }
             cs.Close();
-            byte[] decryptedData = ms.ToArray();
-            return decryptedData;
+            return ms.ToArray();
         }
 
         public String decryptBase64StringToString(String base64str, 

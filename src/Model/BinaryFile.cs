@@ -26,7 +26,7 @@ namespace RFE.Model
                 buffer[i] = br.ReadByte();
                 if (EventBinaryProgress != null && i != 0 && noOfBytesInPercent != 0 && i % noOfBytesInPercent == 0)
                 {
-                    EventBinaryProgress((int)i / noOfBytesInPercent, 
+                    EventBinaryProgress(i / noOfBytesInPercent, 
                                         (int)ModelDefines.Operation.BINARY_READ);
                 }
             }
@@ -57,7 +57,7 @@ namespace RFE.Model
                     bw.Write(binaryData[i]);
                     if (EventBinaryProgress != null && i != 0 && noOfBytesInPercent != 0 && i % noOfBytesInPercent == 0)
                     {
-                        EventBinaryProgress((int)i / noOfBytesInPercent, 
+                        EventBinaryProgress(i / noOfBytesInPercent, 
                                             (int)ModelDefines.Operation.BINARY_WRITE);
                     }
                 }

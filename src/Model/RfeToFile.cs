@@ -166,7 +166,6 @@ namespace RFE.Model
                 strcreatechecksum = strcreatechecksum + Domain;
             }
 
-            _md5.StringToString(strcreatechecksum);
             if (checksum.Equals(_md5.StringToString(strcreatechecksum)) &&
                 isFileName(Name + ".rdc") &&
                 isFileName(Name + "." + Extension))
